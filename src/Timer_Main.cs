@@ -24,6 +24,7 @@ public class Timer_Main : MonoBehaviour
         if (Timer_counting == true)
         {
             Timer_counting = false;
+            StopAllCoroutines();
             Endtime();
         }
         else
@@ -46,7 +47,7 @@ public class Timer_Main : MonoBehaviour
         }
 
             // Each tick starts the next one, so the clock keeps running one second at a time until
-            // Timer_counting is false.
+            // Start_stop_timer stops it and ends the tick still waiting.
             StartCoroutine(Counting());
     }
     public IEnumerator  Counting()
