@@ -78,11 +78,9 @@ public class Timer_Main : MonoBehaviour
 
     public void Endtime()
     {
-        // Folds everything into seconds: 1 h 2 min 5 s gives Minutes 62, then Seconds 5 + 3720 =
-        // 3725.
-        Minutes = Minutes + (Hours * 60);
-        Seconds = Seconds + (Minutes * 60);
-        Time = Seconds;
+        // Folds everything into seconds, leaving the clock as it stands: 1 h 2 min 5 s gives 62
+        // minutes, then 5 + 3720 = 3725.
+        Time = Seconds + ((Minutes + (Hours * 60)) * 60);
         PlayerPrefs.SetInt("Time", Time);
     }
 }

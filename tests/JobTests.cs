@@ -221,6 +221,11 @@ public class JobTests
         Run("Timer_Toggle OnTriggerEnter", "wait 3");
         Assert.Equal("1 : 5", Text("Time_display"));
         Assert.Equal(65, PlayerPrefs.GetInt("Time"));
+        // Stopped and started again at once, it goes on from where it stood, at one second a second.
+        Run("Timer_Toggle OnTriggerEnter", "Timer_Toggle OnTriggerEnter", "Timer_Toggle OnTriggerEnter", "wait 2");
+        Assert.Equal("1 : 7", Text("Time_display"));
+        Run("Timer_Toggle OnTriggerEnter");
+        Assert.Equal(67, PlayerPrefs.GetInt("Time"));
     }
 
     [Fact]
