@@ -11,12 +11,8 @@ public class Options_Menu : MonoBehaviour
     public void Awake()
     {
         // Fullscreen is forced on every time this loads, and the toggle is set to match.
-        int TheFullscreenint = 1;
-        Screen.fullScreen = (TheFullscreenint != 0);
-        if (TheFullscreenint != 0)
-        {
-            FullscreenToggle.isOn = true;
-        }    
+        Screen.fullScreen = true;
+        FullscreenToggle.isOn = true;
         resolutions = Screen.resolutions;
         ResDropdown.ClearOptions();
         List <string> options = new List<string>();
